@@ -1,0 +1,30 @@
+namespace PierwszaGra
+{
+    using SFML.Graphics;
+    using SFML.System;
+    using SFML.Window;
+    using SFML.Audio;
+
+    /// <summary>
+    /// Copies a monster's stats for a fight.
+    /// </summary>
+    internal class FightEnemy : Monster
+    {
+
+        public FightEnemy(Monster copy) : base(copy)
+        {
+            sila = copy.sila;
+            maxhp = copy.maxhp;
+            // maxhp is set to the current hp, so a wounded monster fights with its remaining hp as
+            // the maximum.
+            hp =  maxhp = copy.hp;
+            exp_gained = copy.exp_gained;
+            obrona = copy.obrona;
+            damage = copy.damage;
+           
+        }
+
+
+
+    }
+}
