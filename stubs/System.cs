@@ -27,7 +27,10 @@ namespace SFML.System
 
     public struct Time
     {
+        // Filled in by CSFML: sfTime is one 64-bit count of microseconds.
+#pragma warning disable CS0649
         private long microseconds;
+#pragma warning restore CS0649
         public float AsSeconds() { return microseconds / 1000000f; }
     }
 

@@ -1,0 +1,140 @@
+using System.Linq;
+using System.Reflection;
+using SFML.Graphics;
+using SFML.System;
+using Xunit;
+using static SFML.Window.Keyboard;
+
+namespace PierwszaGra.Tests
+{
+    public class WorldTests
+    {
+        static Vector2f Tile(Play game)
+        {
+            Vector2f position = game.GetPlayer.GetObject.Position;
+            return new Vector2f(position.X / 32, position.Y / 32);
+        }
+
+        static string Facing(Play game)
+        {
+            return typeof(Character).GetField("Dir", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game.GetPlayer).ToString();
+        }
+
+        [Fact]
+        public void TapWalksATileAndWallsNpcsAndTheEdgeOnlyTurnTheHero()
+        {
+            using (Play game = Play.Hero(0))
+            {
+                Assert.Equal(new Vector2f(8, 8), Tile(game));
+                game.Tap(Key.A);
+                Assert.Equal(new Vector2f(7, 8), Tile(game));
+                game.Tap(Key.A, Key.W, Key.S);
+                Assert.Equal(new Vector2f(6, 8), Tile(game));
+                // The wall at 5,8 blocks: the hero only looks at it.
+                game.Tap(Key.A);
+                Assert.Equal(new Vector2f(6, 8), Tile(game));
+                Assert.Equal("Left", Facing(game));
+                Assert.False(game.InMove);
+
+                game.Tap(Key.D, Key.D, Key.W, Key.W);
+                Assert.Equal(new Vector2f(8, 6), Tile(game));
+                game.Tap(Key.S, Key.W);
+                Assert.Equal(new Vector2f(8, 6), Tile(game));
+                Assert.Equal("Up", Facing(game));
+
+                game.GetPlayer.SetPosition(0, 0);
+                game.Frames(1);
+                game.Tap(Key.W, Key.A);
+                Assert.Equal(new Vector2f(0, 0), Tile(game));
+                Assert.Equal("Left", Facing(game));
+
+                game.Tap(Key.F2);
+                Assert.True(game.ShowWalls);
+                game.Tap(Key.F2);
+                Assert.False(game.ShowWalls);
+            }
+        }
+
+        [Fact]
+        public void HeldKeyKeepsWalkingUntilReleased()
+        {
+            using (Play game = Play.Hero(0))
+            {
+                game.KeyPressed(game.Window, new SFML.Window.KeyEventArgs(Key.D));
+                game.Frames(20);
+                game.KeyReleased(game.Window, new SFML.Window.KeyEventArgs(Key.D));
+                game.Frames(10);
+                Assert.Equal(new Vector2f(11, 8), Tile(game));
+            }
+        }
+
+        [Fact]
+        public void DoorsLeadTo007AndBack()
+        {
+            using (Play game = Play.Hero(1))
+            {
+                // The edge door at 31,8 puts the hero on the opposite edge, one step in.
+                for (int i = 0; i < 23; i++) game.Tap(Key.D);
+                game.Frames(8);
+                Assert.NotNull(game.Location.Boss);
+                Assert.Equal(new FloatRect(320, 160, 32, 32), game.Location.Boss.Bigrabbits[0].Box);
+                Assert.Equal(new Vector2f(1, 8), Tile(game));
+
+                game.Tap(Key.S, Key.S, Key.A);
+                game.Frames(8);
+                Assert.Null(game.Location.Boss);
+                Assert.Equal(new Vector2f(30, 10), Tile(game));
+
+                // The door at 20,3 has the arrival point 4,4 in level 007; 007's door at 4,2 leads to 20,5.
+                for (int i = 0; i < 7; i++) game.Tap(Key.W);
+                for (int i = 0; i < 10; i++) game.Tap(Key.A);
+                Assert.NotNull(game.Location.Boss);
+                Assert.Equal(new Vector2f(4, 4), Tile(game));
+                game.Tap(Key.W, Key.W);
+                Assert.Null(game.Location.Boss);
+                Assert.Equal(new Vector2f(20, 5), Tile(game));
+            }
+        }
+
+        [Theory]
+        [InlineData(0, "Podstawowy miecz")]
+        [InlineData(1, "Podstawowa różdżka")]
+        [InlineData(2, "Podstawowy łuk")]
+        public void TheTradersStory(int hero, string weapon)
+        {
+            using (Play game = Play.Hero(hero))
+            {
+                Player player = game.GetPlayer;
+                string[] start = player.Backpack.Inventory.Select(item => item.Name).Where(name => name != "Pyry").ToArray();
+                game.Tap(Key.W, Key.W, Key.E);
+                Assert.True(game.DialogActive);
+                game.Tap(Key.E, Key.E);
+                Assert.False(game.DialogActive);
+                Assert.Equal("#quest", game.Find);
+
+                Texture skin = player.GetObject.Texture;
+                game.Tap(Key.E, Key.E);
+                Assert.Equal(300, player.Money);
+                Assert.Equal(start, player.Backpack.Inventory.Select(item => item.Name));
+                Assert.Equal("#prysznic", game.Find);
+                game.Tap(Key.E, Key.E);
+                Assert.Equal(250, player.Money);
+                Assert.Equal("#czysty", game.Find);
+                Assert.NotSame(skin, player.GetObject.Texture);
+                Assert.False(game.DialogActive);
+
+                game.Tap(Key.E, Key.E, Key.E);
+                game.Tap(Key.E, Key.S, Key.E, Key.E);
+                Assert.Equal(50, player.Money);
+                Assert.Equal(start.Concat(new[] { "Miksturka HP", weapon }), player.Backpack.Inventory.Select(item => item.Name));
+
+                // With too little money nothing is bought.
+                game.Tap(Key.E, Key.S, Key.E, Key.E);
+                game.Tap(Key.E, Key.E, Key.E, Key.E, Key.E, Key.E);
+                Assert.Equal(0, player.Money);
+                Assert.Equal(start.Concat(new[] { "Miksturka HP", weapon, "Miksturka HP" }), player.Backpack.Inventory.Select(item => item.Name));
+                Assert.False(game.DialogActive);
+            }
+        }
+    }
+}
