@@ -53,6 +53,11 @@ public class Fight
     public bool PlayerMove = true;
     public bool ShowHp = true;
     private bool Win = false;
+    /// <summary>
+    /// What the shield and Szał have added to the hero, and the trap has taken from the monster,
+    /// in this fight, so EndFight gives back exactly that.
+    /// </summary>
+    private int ShieldDef = 0, AngerStr = 0, TrapSila = 0;
     public int TurnNr = 0;
     public Fight()
     {
@@ -163,10 +168,10 @@ public class Fight
 
         // Buff flags still at 1 when the fight ends are undone here, so the stat changes do not
         // carry outside the fight.
-        if(game.GetPlayer.x_woj1 == 1){game.GetPlayer.Str -= game.GetPlayer.Str/4; game.GetPlayer.x_woj1 = 0;}
+        if(game.GetPlayer.x_woj1 == 1){game.GetPlayer.Def -= ShieldDef; ShieldDef = 0; game.GetPlayer.x_woj1 = 0;}
         
-        if(game.GetPlayer.x_woj2 == 1){game.GetPlayer.Def -= game.GetPlayer.Def/4 + 1; game.GetPlayer.x_woj2 = 0;}
-        if(game.GetPlayer.x_hunter == 1) {game.GetPlayer.Str -= game.Location.Monster[game.Location.ActiveColision].sila/2; game.GetPlayer.x_hunter = 0;}   
+        if(game.GetPlayer.x_woj2 == 1){game.GetPlayer.Str -= AngerStr; AngerStr = 0; game.GetPlayer.x_woj2 = 0;}
+        if(game.GetPlayer.x_hunter == 1) {game.Location.Monster[game.Location.ActiveColision].sila += TrapSila; TrapSila = 0; game.GetPlayer.x_hunter = 0;}   
     }
     public void Update(Gameloop game)
     {
@@ -349,6 +354,7 @@ public class Fight
         break;
       case 2:
         game.GetPlayer.Def+=siladef;
+        ShieldDef+=siladef;
         game.GetPlayer.x_woj1=1;
         break;
       case 3:
@@ -366,6 +372,7 @@ public class Fight
         break;
       case 2:
         game.GetPlayer.Str+=silaatk;
+        AngerStr+=silaatk;
        
         game.GetPlayer.x_woj2=1;
         break;
@@ -387,6 +394,7 @@ public class Fight
         break;
       case 2:
         game.Location.Monster[game.Location.ActiveColision].sila-=monstersila;
+        TrapSila+=monstersila;
         game.GetPlayer.x_hunter=1;
         
         break;

@@ -56,7 +56,7 @@ namespace PierwszaGra
                 int strata_hp = enemy.sila - obrona;
                 if (strata_hp < 0) strata_hp = 0;
                 hp -= strata_hp;
-                this.if_animation = true;
+                this.if_animation = false;
                 string mes_strata_hp = strata_hp.ToString();
                 string mes_hp = "Otrzymałeś " + mes_strata_hp + " obrażeń.";
                 fight.BoxTekst.ChangeTekst(mes_hp, 250);

@@ -49,7 +49,7 @@ namespace PierwszaGra
                 int strata_hp = enemy.sila - this.obrona;
                 if (strata_hp < 0) strata_hp = 0;
                 this.hp -= strata_hp;
-                this.if_animation = true;
+                this.if_animation = false;
                 string mes_strata_hp = strata_hp.ToString();
                 string mes_hp = "Otrzymałeś " + mes_strata_hp + " obrażeń.";
                 fight.BoxTekst.ChangeTekst(mes_hp, 250);
@@ -57,7 +57,7 @@ namespace PierwszaGra
             }
             else
             {
-                this.if_animation = true;
+                this.if_animation = false;
                 // Unlike the hunter, the dodge sound plays only on an actual dodge.
                 fight.BoxTekst.ChangeTekst("Uniknąłeś ze zwinnością chomika", 260);
                 this.Dodge.Play();

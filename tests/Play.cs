@@ -1,5 +1,7 @@
 using System;
+using System.Reflection;
 using SFML.Graphics;
+using SFML.System;
 using SFML.Window;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -45,6 +47,28 @@ namespace PierwszaGra.Tests
             for (int i = 0; i < index; i++) game.Tap(Keyboard.Key.S);
             game.Tap(Keyboard.Key.E);
             return game;
+        }
+
+        /// <summary>
+        /// The hero's tile.
+        /// </summary>
+        public Vector2f Tile()
+        {
+            Vector2f position = GetPlayer.GetObject.Position;
+            return new Vector2f(position.X / 32, position.Y / 32);
+        }
+
+        public string Facing()
+        {
+            return typeof(Character).GetField("Dir", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GetPlayer).ToString();
+        }
+
+        /// <summary>
+        /// What the fight's message box says.
+        /// </summary>
+        public string Said()
+        {
+            return string.Join(" ", (string[])typeof(Tekst).GetField("text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Fight.BoxTekst));
         }
 
         public void Dispose() { Window.Close(); }

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using SFML.Graphics;
 using SFML.System;
 using Xunit;
@@ -9,44 +8,33 @@ namespace PierwszaGra.Tests
 {
     public class WorldTests
     {
-        static Vector2f Tile(Play game)
-        {
-            Vector2f position = game.GetPlayer.GetObject.Position;
-            return new Vector2f(position.X / 32, position.Y / 32);
-        }
-
-        static string Facing(Play game)
-        {
-            return typeof(Character).GetField("Dir", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game.GetPlayer).ToString();
-        }
-
         [Fact]
         public void TapWalksATileAndWallsNpcsAndTheEdgeOnlyTurnTheHero()
         {
             using (Play game = Play.Hero(0))
             {
-                Assert.Equal(new Vector2f(8, 8), Tile(game));
+                Assert.Equal(new Vector2f(8, 8), game.Tile());
                 game.Tap(Key.A);
-                Assert.Equal(new Vector2f(7, 8), Tile(game));
+                Assert.Equal(new Vector2f(7, 8), game.Tile());
                 game.Tap(Key.A, Key.W, Key.S);
-                Assert.Equal(new Vector2f(6, 8), Tile(game));
+                Assert.Equal(new Vector2f(6, 8), game.Tile());
                 // The wall at 5,8 blocks: the hero only looks at it.
                 game.Tap(Key.A);
-                Assert.Equal(new Vector2f(6, 8), Tile(game));
-                Assert.Equal("Left", Facing(game));
+                Assert.Equal(new Vector2f(6, 8), game.Tile());
+                Assert.Equal("Left", game.Facing());
                 Assert.False(game.InMove);
 
                 game.Tap(Key.D, Key.D, Key.W, Key.W);
-                Assert.Equal(new Vector2f(8, 6), Tile(game));
+                Assert.Equal(new Vector2f(8, 6), game.Tile());
                 game.Tap(Key.S, Key.W);
-                Assert.Equal(new Vector2f(8, 6), Tile(game));
-                Assert.Equal("Up", Facing(game));
+                Assert.Equal(new Vector2f(8, 6), game.Tile());
+                Assert.Equal("Up", game.Facing());
 
                 game.GetPlayer.SetPosition(0, 0);
                 game.Frames(1);
                 game.Tap(Key.W, Key.A);
-                Assert.Equal(new Vector2f(0, 0), Tile(game));
-                Assert.Equal("Left", Facing(game));
+                Assert.Equal(new Vector2f(0, 0), game.Tile());
+                Assert.Equal("Left", game.Facing());
 
                 game.Tap(Key.F2);
                 Assert.True(game.ShowWalls);
@@ -64,7 +52,7 @@ namespace PierwszaGra.Tests
                 game.Frames(20);
                 game.KeyReleased(game.Window, new SFML.Window.KeyEventArgs(Key.D));
                 game.Frames(10);
-                Assert.Equal(new Vector2f(11, 8), Tile(game));
+                Assert.Equal(new Vector2f(11, 8), game.Tile());
             }
         }
 
@@ -78,21 +66,21 @@ namespace PierwszaGra.Tests
                 game.Frames(8);
                 Assert.NotNull(game.Location.Boss);
                 Assert.Equal(new FloatRect(320, 160, 32, 32), game.Location.Boss.Bigrabbits[0].Box);
-                Assert.Equal(new Vector2f(1, 8), Tile(game));
+                Assert.Equal(new Vector2f(1, 8), game.Tile());
 
                 game.Tap(Key.S, Key.S, Key.A);
                 game.Frames(8);
                 Assert.Null(game.Location.Boss);
-                Assert.Equal(new Vector2f(30, 10), Tile(game));
+                Assert.Equal(new Vector2f(30, 10), game.Tile());
 
                 // The door at 20,3 has the arrival point 4,4 in level 007; 007's door at 4,2 leads to 20,5.
                 for (int i = 0; i < 7; i++) game.Tap(Key.W);
                 for (int i = 0; i < 10; i++) game.Tap(Key.A);
                 Assert.NotNull(game.Location.Boss);
-                Assert.Equal(new Vector2f(4, 4), Tile(game));
+                Assert.Equal(new Vector2f(4, 4), game.Tile());
                 game.Tap(Key.W, Key.W);
                 Assert.Null(game.Location.Boss);
-                Assert.Equal(new Vector2f(20, 5), Tile(game));
+                Assert.Equal(new Vector2f(20, 5), game.Tile());
             }
         }
 

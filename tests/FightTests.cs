@@ -1,0 +1,171 @@
+using Xunit;
+using SFML.System;
+using static SFML.Window.Keyboard;
+
+namespace PierwszaGra.Tests
+{
+    public class FightTests
+    {
+        /// <summary>
+        /// Taps the keys in the fight menu, then lets the turn play out: the hero's animation and
+        /// the monster's answer.
+        /// </summary>
+        static void Choose(Play game, params Key[] keys)
+        {
+            game.Tap(keys);
+            game.Frames(200);
+        }
+
+        /// <summary>
+        /// Walks from the start onto the rabbit at 8,11 and waits out the fade-in.
+        /// </summary>
+        static void MeetTheRabbit(Play game)
+        {
+            game.Tap(Key.S, Key.S, Key.S);
+            game.Frames(30);
+        }
+
+        [Fact]
+        public void FightHitPotionFleeAndWin()
+        {
+            using (Play game = Play.Hero(0))
+            {
+                Player hero = game.GetPlayer;
+                Monster rabbit = game.Location.Monster[0];
+                hero.MaxHp = 100;
+                hero.Hp = 100;
+                MeetTheRabbit(game);
+                Assert.True(game.fightActive);
+                Assert.Same(rabbit, game.Location.Monster[game.Location.ActiveColision]);
+                Assert.Equal("Rozpoczęto walkę z: Królik", game.Said());
+
+                // Uderz hits for Str 6 - obrona 1, or misses one time in ten; the rabbit answers each
+                // time with sila 4 - Def 2 (the warrior has no Luck, so he never dodges).
+                int turns = 0;
+                while (rabbit.hp == 7 && turns < 30) { Choose(game, Key.E, Key.E); turns++; }
+                Assert.Equal(2, rabbit.hp);
+                Assert.Equal(100 - 2 * turns, hero.Hp);
+                Assert.Equal("Otrzymałeś 2 obrażeń.", game.Said());
+
+                hero.Hp = 50;
+                Choose(game, Key.D, Key.E);
+                Assert.Equal(58, hero.Hp);
+                Assert.DoesNotContain(hero.Backpack.Inventory, item => item.Name == "Miksturka HP");
+
+                // Uciekaj ends the fight, a tile back from the rabbit.
+                game.Tap(Key.D, Key.S, Key.E);
+                game.Frames(40);
+                Assert.False(game.fightActive);
+                Assert.Equal(new Vector2f(8, 10), game.Tile());
+
+                // A win removes the rabbit; its 10 experience and 20 more pass the 22 of level 2.
+                hero.GainExp(rabbit);
+                hero.GainExp(rabbit);
+                game.Tap(Key.S);
+                game.Frames(30);
+                Assert.True(game.fightActive);
+                for (turns = 0; !rabbit.isNULL && turns < 30; turns++) Choose(game, Key.E, Key.E);
+                Assert.True(rabbit.isNULL);
+                Assert.False(game.fightActive);
+                Assert.Equal(new Vector2f(8, 11), game.Tile());
+                Assert.Equal(2, hero.Lvl);
+            }
+        }
+
+        [Fact]
+        public void ZeroHpEndsTheGame()
+        {
+            using (Play game = Play.Hero(0))
+            {
+                game.GetPlayer.Hp = 1;
+                MeetTheRabbit(game);
+                Choose(game, Key.S, Key.E);
+                Assert.True(game.IsOver);
+            }
+        }
+
+        [Theory]
+        [InlineData(0, 19, 5, "Nie nauczono!|Obrona tarczą|Szał", "Silny atak|Obrona tarczą|Szał", "Za mało staminy!")]
+        [InlineData(1, 16, 3, "Kula ognia|Lodowy pocisk|Nie nauczono!", "Kula ognia|Lodowy pocisk|Piorunek MykMyk", "Za mało many!")]
+        [InlineData(2, 15, 3, "Nie nauczono!|Płonąca strzała|Pułapka", "Potrójny strzał|Płonąca strzała|Pułapka", "Za mało staminy!")]
+        public void ExperienceLevelsUpAndUnlocksSkills(int index, int maxHp2, int rabbitsTo3, string skills2, string skills3, string tooLittle)
+        {
+            using (Play game = Play.Hero(index))
+            {
+                Player hero = game.GetPlayer;
+                Monster rabbit = game.Location.Monster[0];
+                System.Func<string> skills = () => hero.FirstSkillName + "|" + hero.SecondSkillName + "|" + hero.ThirdSkillName;
+                Assert.Equal("Nie nauczono!|Nie nauczono!|Nie nauczono!", skills());
+
+                // Level 2 takes 22 experience: three rabbits.
+                hero.GainExp(rabbit);
+                hero.GainExp(rabbit);
+                game.Frames(2);
+                Assert.Equal(1, hero.Lvl);
+                hero.GainExp(rabbit);
+                game.Frames(2);
+                Assert.Equal(2, hero.Lvl);
+                Assert.Equal(maxHp2, hero.MaxHp);
+                Assert.Equal(maxHp2, hero.Hp);
+                Assert.Equal(skills2, skills());
+
+                for (int i = 1; i < rabbitsTo3; i++) hero.GainExp(rabbit);
+                game.Frames(2);
+                Assert.Equal(2, hero.Lvl);
+                hero.GainExp(rabbit);
+                game.Frames(2);
+                Assert.Equal(3, hero.Lvl);
+                Assert.Equal(skills3, skills());
+
+                // After the rabbit's answer, a skill short of mana or stamina only says so.
+                hero.Luck = 0;
+                MeetTheRabbit(game);
+                Choose(game, Key.S, Key.E);
+                hero.Mana = 0;
+                hero.Stamina = 0;
+                int turn = game.Fight.TurnNr;
+                Choose(game, Key.E, Key.D, Key.E);
+                Assert.Equal(tooLittle, game.Said());
+                Assert.Equal(0, hero.Mana + hero.Stamina);
+                Assert.Equal(turn, game.Fight.TurnNr);
+            }
+        }
+
+        [Fact]
+        public void BuffsEndWithTheFight()
+        {
+            using (Play game = Play.Hero(0))
+            {
+                Player hero = game.GetPlayer;
+                for (int i = 0; i < 3; i++) hero.GainExp(game.Location.Monster[0]);
+                game.Frames(2);
+                MeetTheRabbit(game);
+                // Obrona tarczą adds Def/2 + 1 and Szał Str/4, for 6 stamina each.
+                Choose(game, Key.E, Key.S, Key.E);
+                Choose(game, Key.E, Key.D, Key.S, Key.E);
+                Assert.Equal(7, hero.Def);
+                Assert.Equal(15, hero.Str);
+                Assert.Equal(12, hero.Stamina);
+                game.Tap(Key.D, Key.S, Key.E);
+                game.Frames(40);
+                Assert.Equal(4, hero.Def);
+                Assert.Equal(12, hero.Str);
+            }
+            using (Play game = Play.Hero(2))
+            {
+                Player hero = game.GetPlayer;
+                Monster rabbit = game.Location.Monster[0];
+                for (int i = 0; i < 3; i++) hero.GainExp(rabbit);
+                game.Frames(2);
+                MeetTheRabbit(game);
+                // Pułapka takes half the rabbit's sila.
+                Choose(game, Key.E, Key.D, Key.S, Key.E);
+                Assert.Equal(2, rabbit.sila);
+                game.Tap(Key.D, Key.S, Key.E);
+                game.Frames(40);
+                Assert.Equal(4, rabbit.sila);
+                Assert.Equal(3, hero.Str);
+            }
+        }
+    }
+}
