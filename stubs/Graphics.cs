@@ -68,11 +68,8 @@ namespace SFML.Graphics
             sfSprite_setTextureRect(CPointer, rectangle);
         }
 
-        public Texture Texture
-        {
-            get { return texture; }
-            set { texture = value; sfSprite_setTexture(CPointer, value.CPointer, false); }
-        }
+        // The texture is kept so that it lives as long as the sprite that draws it.
+        public Texture Texture { set { texture = value; sfSprite_setTexture(CPointer, value.CPointer, false); } }
         public Vector2f Position { set { sfSprite_setPosition(CPointer, value); } }
 
         [DllImport("csfml-graphics")] private static extern IntPtr sfSprite_create();
