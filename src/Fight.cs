@@ -58,6 +58,10 @@ public class Fight
     /// in this fight, so EndFight gives back exactly that.
     /// </summary>
     private int ShieldDef = 0, AngerStr = 0, TrapSila = 0;
+    /// <summary>
+    /// The turn count when the shield, Szał and the trap were cast, so each ends two turns later.
+    /// </summary>
+    private int dtest, dtest2, dtest3;
     public int TurnNr = 0;
     public Fight()
     {
@@ -284,11 +288,11 @@ public class Fight
                 }
             }
             // The player's death is checked every frame, after any enemy attack this frame.
-            if(!(game.GetPlayer.Hp > 0))
+            if(!(game.GetPlayer.Hp > 0) && !game.IsOver)
             {
                 game.IsOver = true;
-                game.music.Stop();
                 EndFight(game);
+                game.music.Stop();
             }
             // ShowHp is false while an attack animation runs, so the bars change only after the
             // animation.
@@ -337,7 +341,6 @@ public class Fight
         // The shrink mirrors the growth. At 64 wide the fight is fully closed.
         if(blackBlockSize.X == 64) {LastAnimation = false; game.fightActive = false;}
     }
-    int dtest=TurnNr, dtest2 = TurnNr, dtest3 = TurnNr;
     int siladef, silaatk, monstersila;
     // Bonus sizes are taken from the current stats each frame, before any change below.
     siladef = game.GetPlayer.Def/2+1;
@@ -358,7 +361,9 @@ public class Fight
         game.GetPlayer.x_woj1=1;
         break;
       case 3:
-        game.GetPlayer.Def-=siladef;
+        game.GetPlayer.Def-=ShieldDef;
+        ShieldDef=0;
+        dtest=TurnNr;
         game.GetPlayer.x_woj1=0;
         break;
     }
@@ -377,8 +382,9 @@ public class Fight
         game.GetPlayer.x_woj2=1;
         break;
       case 3:
-        game.GetPlayer.Str-=silaatk;
-       
+        game.GetPlayer.Str-=AngerStr;
+        AngerStr=0;
+        dtest2=TurnNr;
         game.GetPlayer.x_woj2=0;
         break;
     }
@@ -399,7 +405,9 @@ public class Fight
         
         break;
       case 3:
-        game.Location.Monster[game.Location.ActiveColision].sila+=monstersila;
+        game.Location.Monster[game.Location.ActiveColision].sila+=TrapSila;
+        TrapSila=0;
+        dtest3=TurnNr;
         game.GetPlayer.x_hunter=0;
         
         break;
@@ -569,7 +577,6 @@ public class Fight
                     {                        
                         Animate = true;
                         BasicAttack(game);
-                        TurnNr++;                        
                     }
                     else 
                     {

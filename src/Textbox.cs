@@ -169,8 +169,8 @@ namespace PierwszaGra
         }
 
         /// <summary>
-        /// Equip goes through the backpack's current menu entry rather than the stored item. Either
-        /// action ends the inspection.
+        /// Both actions go through the backpack's current menu entry rather than the stored item.
+        /// Either action ends the inspection.
         /// </summary>
         public void Select(Gameloop game)
         {
@@ -181,8 +181,21 @@ namespace PierwszaGra
                     game.GetPlayer.Backpack.Select(game.GetPlayer.Backpack.Active_menu, game);
                     break;
                 case 1:
-
-                    game.GetPlayer.Backpack.RemoveItem(game, item);
+                    // Drops the item under the cursor, if any, then shows what is now there.
+                    Invetory backpack = game.GetPlayer.Backpack;
+                    int slot = backpack.Active_menu.X + 10 * backpack.Active_menu.Y;
+                    if (slot < backpack.Inventory.Count)
+                    {
+                        backpack.RemoveItem(game, backpack.Inventory.Find(itemek => itemek.EQ_position == slot));
+                    }
+                    if (slot < backpack.Inventory.Count)
+                    {
+                        ChangeItem(backpack.Inventory.Find(itemek => itemek.EQ_position == slot));
+                    }
+                    else
+                    {
+                        Clear();
+                    }
                     break;
             }
 

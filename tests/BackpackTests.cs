@@ -56,5 +56,22 @@ namespace PierwszaGra.Tests
                 Assert.False(game.eq_opened);
             }
         }
+
+        [Fact]
+        public void WywalDropsWhatIsUnderTheCursor()
+        {
+            using (Play game = Play.Hero(0))
+            {
+                Invetory backpack = game.GetPlayer.Backpack;
+                game.Tap(Key.Q);
+                // Pyry, then the potion that moves into its slot.
+                game.Tap(Key.E, Key.S, Key.E, Key.E, Key.S, Key.E);
+                Assert.Empty(backpack.Inventory);
+                // Slot 1 is empty, so nothing is dropped there.
+                backpack.AddItem(backpack.Items.HP_Potion);
+                game.Tap(Key.D, Key.E, Key.S, Key.E);
+                Assert.Single(backpack.Inventory);
+            }
+        }
     }
 }

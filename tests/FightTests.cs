@@ -81,6 +81,9 @@ namespace PierwszaGra.Tests
                 MeetTheRabbit(game);
                 Choose(game, Key.S, Key.E);
                 Assert.True(game.IsOver);
+                // The hero is pushed back off the rabbit once, however long the end screen stays.
+                game.Frames(300);
+                Assert.Equal(new Vector2f(8, 10), game.Tile());
             }
         }
 
@@ -132,20 +135,31 @@ namespace PierwszaGra.Tests
         }
 
         [Fact]
-        public void BuffsEndWithTheFight()
+        public void BuffsLastTwoTurnsAtMost()
         {
             using (Play game = Play.Hero(0))
             {
                 Player hero = game.GetPlayer;
-                for (int i = 0; i < 3; i++) hero.GainExp(game.Location.Monster[0]);
+                Monster rabbit = game.Location.Monster[0];
+                for (int i = 0; i < 3; i++) hero.GainExp(rabbit);
                 game.Frames(2);
                 MeetTheRabbit(game);
-                // Obrona tarczą adds Def/2 + 1 and Szał Str/4, for 6 stamina each.
+                rabbit.hp = 100;
+                // Obrona tarczą adds Def/2 + 1 and Szał Str/4, each up to the second turn after
+                // its cast; Uderz counts one turn, as the other actions do.
                 Choose(game, Key.E, Key.S, Key.E);
-                Choose(game, Key.E, Key.D, Key.S, Key.E);
                 Assert.Equal(7, hero.Def);
+                Choose(game, Key.E, Key.D, Key.S, Key.E);
+                Assert.Equal(4, hero.Def);
                 Assert.Equal(15, hero.Str);
-                Assert.Equal(12, hero.Stamina);
+                Choose(game, Key.E, Key.S, Key.E);
+                Assert.Equal(7, hero.Def);
+                Assert.Equal(12, hero.Str);
+                Choose(game, Key.E, Key.E);
+                Assert.Equal(4, hero.Def);
+                // A buff still on when the fight ends is taken back then.
+                Choose(game, Key.E, Key.D, Key.S, Key.E);
+                Assert.Equal(15, hero.Str);
                 game.Tap(Key.D, Key.S, Key.E);
                 game.Frames(40);
                 Assert.Equal(4, hero.Def);
@@ -158,7 +172,12 @@ namespace PierwszaGra.Tests
                 for (int i = 0; i < 3; i++) hero.GainExp(rabbit);
                 game.Frames(2);
                 MeetTheRabbit(game);
-                // Pułapka takes half the rabbit's sila.
+                rabbit.hp = 100;
+                // Pułapka takes half the rabbit's sila, up to the second turn.
+                Choose(game, Key.E, Key.D, Key.S, Key.E);
+                Assert.Equal(2, rabbit.sila);
+                Choose(game, Key.E, Key.E);
+                Assert.Equal(4, rabbit.sila);
                 Choose(game, Key.E, Key.D, Key.S, Key.E);
                 Assert.Equal(2, rabbit.sila);
                 game.Tap(Key.D, Key.S, Key.E);
