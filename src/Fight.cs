@@ -55,7 +55,7 @@ public class Fight
     private bool Win = false;
     /// <summary>
     /// What the shield and Szał have added to the hero, and the trap has taken from the monster,
-    /// in this fight, so EndFight gives back exactly that.
+    /// in this fight, so their end gives back exactly that.
     /// </summary>
     private int ShieldDef = 0, AngerStr = 0, TrapSila = 0;
     /// <summary>
@@ -170,12 +170,13 @@ public class Fight
         }
         game.ChangeMusic(music2);
 
-        // Buff flags still at 1 when the fight ends are undone here, so the stat changes do not
-        // carry outside the fight.
-        if(game.GetPlayer.x_woj1 == 1){game.GetPlayer.Def -= ShieldDef; ShieldDef = 0; game.GetPlayer.x_woj1 = 0;}
+        // Buff flags still at 1 when the fight ends are set to end, and the switches at the end of
+        // Update, which always runs after this, undo them, so the stat changes do not carry
+        // outside the fight.
+        if(game.GetPlayer.x_woj1 == 1){game.GetPlayer.x_woj1 = 3;}
         
-        if(game.GetPlayer.x_woj2 == 1){game.GetPlayer.Str -= AngerStr; AngerStr = 0; game.GetPlayer.x_woj2 = 0;}
-        if(game.GetPlayer.x_hunter == 1) {game.Location.Monster[game.Location.ActiveColision].sila += TrapSila; TrapSila = 0; game.GetPlayer.x_hunter = 0;}   
+        if(game.GetPlayer.x_woj2 == 1){game.GetPlayer.x_woj2 = 3;}
+        if(game.GetPlayer.x_hunter == 1) {game.GetPlayer.x_hunter = 3;}   
     }
     public void Update(Gameloop game)
     {

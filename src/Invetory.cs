@@ -255,16 +255,23 @@ namespace PierwszaGra
             else
             {
                 this._menu[_active_menu.X, _active_menu.Y].SetActive();
-                // Empty cells past the last item clear the description rather than showing stale
-                // text.
-                if (_active_menu.X + 10 * _active_menu.Y < _inventory.Count)
-                {
-                    Item_description.ChangeItem(_inventory.Find(item => item.EQ_position == _active_menu.X + 10 * _active_menu.Y));
-                }
-                else
-                {
-                    Item_description.Clear();
-                }
+                DescribeActiveCell();
+            }
+        }
+
+        /// <summary>
+        /// Shows the item under the cursor in the side panel. Empty cells past the last item clear
+        /// the description rather than showing stale text.
+        /// </summary>
+        public void DescribeActiveCell()
+        {
+            if (_active_menu.X + 10 * _active_menu.Y < _inventory.Count)
+            {
+                Item_description.ChangeItem(_inventory.Find(item => item.EQ_position == _active_menu.X + 10 * _active_menu.Y));
+            }
+            else
+            {
+                Item_description.Clear();
             }
         }
 

@@ -183,19 +183,12 @@ namespace PierwszaGra
                 case 1:
                     // Drops the item under the cursor, if any, then shows what is now there.
                     Invetory backpack = game.GetPlayer.Backpack;
-                    int slot = backpack.Active_menu.X + 10 * backpack.Active_menu.Y;
-                    if (slot < backpack.Inventory.Count)
+                    Item dropped = backpack.Inventory.Find(itemek => itemek.EQ_position == backpack.Active_menu.X + 10 * backpack.Active_menu.Y);
+                    if (dropped != null)
                     {
-                        backpack.RemoveItem(game, backpack.Inventory.Find(itemek => itemek.EQ_position == slot));
+                        backpack.RemoveItem(game, dropped);
                     }
-                    if (slot < backpack.Inventory.Count)
-                    {
-                        ChangeItem(backpack.Inventory.Find(itemek => itemek.EQ_position == slot));
-                    }
-                    else
-                    {
-                        Clear();
-                    }
+                    backpack.DescribeActiveCell();
                     break;
             }
 
