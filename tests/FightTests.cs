@@ -25,6 +25,28 @@ namespace PierwszaGra.Tests
             game.Frames(30);
         }
 
+        /// <summary>
+        /// The hero at this place in the list, at level 2, in a fight with a rabbit of 100 hp.
+        /// </summary>
+        static Play LevelTwoAgainstTheRabbit(int index)
+        {
+            Play game = Play.Hero(index);
+            for (int i = 0; i < 3; i++) game.GetPlayer.GainExp(game.Location.Monster[0]);
+            game.Frames(2);
+            MeetTheRabbit(game);
+            game.Location.Monster[0].hp = 100;
+            return game;
+        }
+
+        /// <summary>
+        /// Uciekaj, then the closing fade.
+        /// </summary>
+        static void Flee(Play game)
+        {
+            game.Tap(Key.D, Key.S, Key.E);
+            game.Frames(40);
+        }
+
         [Fact]
         public void FightHitPotionFleeAndWin()
         {
@@ -53,8 +75,7 @@ namespace PierwszaGra.Tests
                 Assert.DoesNotContain(hero.Backpack.Inventory, item => item.Name == "Miksturka HP");
 
                 // Uciekaj ends the fight, a tile back from the rabbit.
-                game.Tap(Key.D, Key.S, Key.E);
-                game.Frames(40);
+                Flee(game);
                 Assert.False(game.fightActive);
                 Assert.Equal(new Vector2f(8, 10), game.Tile());
 
@@ -137,14 +158,9 @@ namespace PierwszaGra.Tests
         [Fact]
         public void BuffsLastTwoTurnsAtMost()
         {
-            using (Play game = Play.Hero(0))
+            using (Play game = LevelTwoAgainstTheRabbit(0))
             {
                 Player hero = game.GetPlayer;
-                Monster rabbit = game.Location.Monster[0];
-                for (int i = 0; i < 3; i++) hero.GainExp(rabbit);
-                game.Frames(2);
-                MeetTheRabbit(game);
-                rabbit.hp = 100;
                 // Obrona tarczą adds Def/2 + 1 and Szał Str/4, each up to the second turn after
                 // its cast; Uderz counts one turn, as the other actions do.
                 Choose(game, Key.E, Key.S, Key.E);
@@ -160,19 +176,13 @@ namespace PierwszaGra.Tests
                 // A buff still on when the fight ends is taken back then.
                 Choose(game, Key.E, Key.D, Key.S, Key.E);
                 Assert.Equal(15, hero.Str);
-                game.Tap(Key.D, Key.S, Key.E);
-                game.Frames(40);
+                Flee(game);
                 Assert.Equal(4, hero.Def);
                 Assert.Equal(12, hero.Str);
             }
-            using (Play game = Play.Hero(2))
+            using (Play game = LevelTwoAgainstTheRabbit(2))
             {
-                Player hero = game.GetPlayer;
                 Monster rabbit = game.Location.Monster[0];
-                for (int i = 0; i < 3; i++) hero.GainExp(rabbit);
-                game.Frames(2);
-                MeetTheRabbit(game);
-                rabbit.hp = 100;
                 // Pułapka takes half the rabbit's sila, up to the second turn.
                 Choose(game, Key.E, Key.D, Key.S, Key.E);
                 Assert.Equal(2, rabbit.sila);
@@ -180,10 +190,9 @@ namespace PierwszaGra.Tests
                 Assert.Equal(4, rabbit.sila);
                 Choose(game, Key.E, Key.D, Key.S, Key.E);
                 Assert.Equal(2, rabbit.sila);
-                game.Tap(Key.D, Key.S, Key.E);
-                game.Frames(40);
+                Flee(game);
                 Assert.Equal(4, rabbit.sila);
-                Assert.Equal(3, hero.Str);
+                Assert.Equal(3, game.GetPlayer.Str);
             }
         }
     }
