@@ -57,32 +57,42 @@ public void ChangeDialog(string dialog, string Find)
         string a = "./dialog/", b = ".txt";
         string PathName = a+dialog+b, tag = "";
         // The same file is reopened only when it differs or was closed. Otherwise reading goes on
-        // from the current position, so the target tag must come later in the file. If it is never
-        // found, ReadLine returns null and the search loop does not end.
+        // from the current position; a tag not found further on is looked for once more from the
+        // top of the file, and a tag missing from the file closes the box.
         if(LastDialog != dialog || !Open){
             Dialog = new StreamReader(PathName, Encoding.UTF8);
             LastDialog = dialog;
             Open = true;
         }
+        bool fromTop = false;
         while(tag != Find)
         {
             tag = Dialog.ReadLine();
+            if(tag == null)
+            {
+                if(fromTop){ ChangeDialog(dialog, "Exit"); return; }
+                Dialog.Close();
+                Dialog = new StreamReader(PathName, Encoding.UTF8);
+                fromTop = true;
+            }
         }
         CurrentText.ChangeTekst(Dialog.ReadLine(), 730);
         AnswerNrS = Dialog.ReadLine();
-        if(AnswerNrS == "0")AnswerNr = 0;
+        // A node with no answers leads to "Exit": E ends the talk.
+        if(AnswerNrS == "0"){ AnswerNr = 0; Goto = new string[] { "Exit" }; }
         else 
         {
             AnswerNr = int.Parse(AnswerNrS);
             PlayerText = new Tekst[AnswerNr];
             Goto = new string[AnswerNr];
         }
+        int rows = 0;
         for(int i = 0; i < AnswerNr; i++)
         {
-            // Each answer is placed below the main text and the answer before it, at 17 px per
-            // line.
-            if(i>0) PlayerText[i] = new Tekst(190, 340+CurrentText.i*17 + (PlayerText[i-1].i-1)*17+ i*17);
-            else PlayerText[i] = new Tekst(190, 340+CurrentText.i*17 + i*17);
+            // Each answer is placed below the main text and all the answers before it, at 17 px
+            // per line.
+            if(i>0) rows += PlayerText[i-1].i;
+            PlayerText[i] = new Tekst(190, 340+CurrentText.i*17 + rows*17);
             PlayerText[i].ChangeTekst("-> " + Dialog.ReadLine(), 730);
             Goto[i] = Dialog.ReadLine();
         }

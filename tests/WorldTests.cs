@@ -124,5 +124,31 @@ namespace PierwszaGra.Tests
                 Assert.False(game.DialogActive);
             }
         }
+
+        [Fact]
+        public void ATalkCanGoBackEndWithoutAnswersAndMissATag()
+        {
+            System.IO.File.WriteAllText("./dialog/Rozmowa.txt", string.Join("\n",
+                "#a", "Pierwsza.", "3", "Dalej.", "#b", "Cisza.", "#c", "Koniec.", "Exit",
+                "#b", "Druga.", "1", "Wróć.", "#a",
+                "#c", "Bez odpowiedzi.", "0", ""));
+            using (Play game = Play.Hero(0))
+            {
+                game.Location.Npc[0].Name = "Rozmowa";
+                game.Find = "#a";
+                game.Tap(Key.W, Key.W, Key.E);
+                Assert.True(game.DialogActive);
+                // #a lies earlier in the file than #b: it is looked for again from the top.
+                game.Tap(Key.E, Key.E, Key.S, Key.E);
+                Assert.True(game.DialogActive);
+                // #c has no answers: E ends the talk.
+                game.Tap(Key.E);
+                Assert.False(game.DialogActive);
+                // A tag the file lacks closes the box.
+                game.Find = "#brak";
+                game.Tap(Key.E);
+                Assert.False(game.DialogActive);
+            }
+        }
     }
 }
