@@ -282,7 +282,6 @@ public class Fight
                     {
                     game.Location.Monster[game.Location.ActiveColision].Destroy();
                     Win = true;
-                    game.GetPlayer.MonsterKilled++;
                     Skill = Attack.None;
                     EndFight(game);
                     }

@@ -534,8 +534,8 @@ namespace PierwszaGra
 
         /// <summary>
         /// Advances the walk frame every second call. It alternates between FirstSkinPosition.X and
-        /// the next column. Returning to the first column when X becomes even assumes
-        /// FirstSkinPosition.X is even, as in every ChangeSkin setting.
+        /// the next column, returning to the first column two columns after it, whether that
+        /// column is even or odd.
         /// </summary>
         public void Animate()
         {
@@ -543,7 +543,7 @@ namespace PierwszaGra
             if (AnimationSlow % 2 == 0)
             {
                 SkinPosition.X++;
-                if (SkinPosition.X % 2 == 0)
+                if ((SkinPosition.X - FirstSkinPosition.X) % 2 == 0)
                 {
                     SkinPosition.X = FirstSkinPosition.X;
                 }
@@ -957,14 +957,16 @@ namespace PierwszaGra
 
             }
             else
+            {
                 fight.BoxTekst.ChangeTekst("Unik!", 230);
                 Dodge.Play();
-                if_animation = false;
+            }
+            if_animation = false;
         }
 
         /// <summary>
-        /// Damage is strength, doubled on a crit, minus the monster's defence. The result is not
-        /// floored, so a high defence can heal the monster.
+        /// Damage is strength, doubled on a crit, minus the monster's defence, floored at 0, so a
+        /// high defence never heals the monster.
         /// </summary>
         public override void Attack(Monster enemy, Fight fight)
         {
@@ -976,6 +978,7 @@ namespace PierwszaGra
                     obrażenia *= 2;
                 }
                 obrażenia = obrażenia - enemy.obrona;
+                if (obrażenia < 0) obrażenia = 0;
                 enemy.hp = enemy.hp - obrażenia;
                 string atak = obrażenia.ToString();
                 string log = "Zadałeś " + atak + " obrażeń.";
@@ -985,9 +988,12 @@ namespace PierwszaGra
 
 
             }
-            else fight.BoxTekst.ChangeTekst("Pudło!", 230);
-                if_animation = true;
+            else
+            {
+                fight.BoxTekst.ChangeTekst("Pudło!", 230);
                 Miss.Play();
+            }
+            if_animation = true;
 
         }
 
@@ -1009,6 +1015,7 @@ namespace PierwszaGra
                             obrażenia *= 2;
                         }
                         obrażenia = obrażenia - enemy.obrona;
+                        if (obrażenia < 0) obrażenia = 0;
                         stamina -=a;
                         enemy.hp = enemy.hp - obrażenia;
                         string atak = obrażenia.ToString();

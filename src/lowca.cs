@@ -63,9 +63,10 @@ namespace PierwszaGra
                 this.MonsterAtack.Play();
             }
             else
+            {
                 fight.BoxTekst.ChangeTekst("Unik", 230);
-            // This sits outside the else, so the dodge sound plays on hits as well as dodges.
-            this.Dodge.Play();
+                this.Dodge.Play();
+            }
         }
         public override void Attack(Monster enemy, Fight fight)
         {
@@ -73,14 +74,15 @@ namespace PierwszaGra
             if (AttackChance())
             {
                 // Base damage is zrecznosc - sila, so at level 1 that is 5 - 1 = 4, doubled on a
-                // crit, then reduced by enemy defense. It is not clamped, so a high enemy obrona
-                // gives negative damage, which heals the enemy.
+                // crit, then reduced by enemy defense and floored at 0, so a high enemy obrona
+                // never heals the enemy.
                 int obrażenia = zrecznosc - sila;
                 if (CritChance(krytyk))
                 {
                     obrażenia *= 2;
                 }
                 obrażenia -= enemy.obrona;
+                if (obrażenia < 0) obrażenia = 0;
                 enemy.hp -= obrażenia;
                 this.if_animation = true;
                 string mesattack = obrażenia.ToString();
@@ -114,6 +116,7 @@ namespace PierwszaGra
                             obrażenia *= 2;
                         }
                         obrażenia -= enemy.obrona;
+                        if (obrażenia < 0) obrażenia = 0;
                         enemy.hp -= obrażenia;
                         this.if_animation = true;
                         string mesattack = obrażenia.ToString();
@@ -153,6 +156,7 @@ namespace PierwszaGra
                             obrażenia *= 2;
                         }
                         obrażenia -= enemy.obrona;
+                        if (obrażenia < 0) obrażenia = 0;
                         enemy.hp -= obrażenia;
                         this.if_animation = true;
                         string mesattack = obrażenia.ToString();

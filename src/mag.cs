@@ -58,7 +58,7 @@ namespace PierwszaGra
             else
             {
                 this.if_animation = false;
-                // Unlike the hunter, the dodge sound plays only on an actual dodge.
+                // The dodge sound plays only on an actual dodge.
                 fight.BoxTekst.ChangeTekst("Uniknąłeś ze zwinnością chomika", 260);
                 this.Dodge.Play();
             }
@@ -67,14 +67,14 @@ namespace PierwszaGra
         {
             if (AttackChance())
             {
-                // At level 1, ap 4 - sila 2 + 1 = 3 before the crit and defense. It is not clamped
-                // below zero.
+                // At level 1, ap 4 - sila 2 + 1 = 3 before the crit and defense, floored at 0.
                 int obrażenia = ap-sila+1;
                 if (CritChance(krytyk))
                 {
                     obrażenia *= 2;
                 }
                 obrażenia -= enemy.obrona;
+                if (obrażenia < 0) obrażenia = 0;
                 enemy.hp -= obrażenia;
                 this.if_animation = true;
                 string mesattack = obrażenia.ToString();
@@ -108,6 +108,7 @@ namespace PierwszaGra
                             obrażenia *= 2;
                         }
                         obrażenia -= enemy.obrona;
+                        if (obrażenia < 0) obrażenia = 0;
                         enemy.hp -= obrażenia;
                         // Mana is taken only on a hit, so a miss costs nothing.
                         mana -= skillCost;
@@ -129,9 +130,7 @@ namespace PierwszaGra
             }
             else
             {
-                // The learned-check failure writes SecondSkillName although this is the first
-                // skill.
-                SecondSkillName = "Nie nauczono!";    
+                FirstSkillName = "Nie nauczono!";    
             }
         }
        
@@ -152,6 +151,7 @@ namespace PierwszaGra
                             obrażenia *= 2;
                         }
                         obrażenia -= enemy.obrona;
+                        if (obrażenia < 0) obrażenia = 0;
                         enemy.hp -= obrażenia;
                         mana -= skillCost;
                         this.if_animation = true;
@@ -172,8 +172,7 @@ namespace PierwszaGra
             }
             else
             {
-                // The fallback writes ThirdSkillName although this is the second skill.
-                ThirdSkillName = "Nie nauczono!";
+                SecondSkillName = "Nie nauczono!";
             }
         }
 
@@ -194,6 +193,7 @@ namespace PierwszaGra
                             obrażenia *= 2;
                         }
                         obrażenia -= enemy.obrona;
+                        if (obrażenia < 0) obrażenia = 0;
                         enemy.hp -= obrażenia;
                         mana -= skillCost;
                         this.if_animation = true;
@@ -214,8 +214,7 @@ namespace PierwszaGra
             }
             else
             {
-                // The fallback writes FirstSkillName although this is the third skill.
-                FirstSkillName = "Nie nauczono!";
+                ThirdSkillName = "Nie nauczono!";
             }
         }
 

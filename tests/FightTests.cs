@@ -90,6 +90,7 @@ namespace PierwszaGra.Tests
                 Assert.False(game.fightActive);
                 Assert.Equal(new Vector2f(8, 11), game.Tile());
                 Assert.Equal(2, hero.Lvl);
+                Assert.Equal(1, hero.MonsterKilled);
             }
         }
 
@@ -105,6 +106,25 @@ namespace PierwszaGra.Tests
                 // The hero is pushed back off the rabbit once, however long the end screen stays.
                 game.Frames(300);
                 Assert.Equal(new Vector2f(8, 10), game.Tile());
+            }
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void DefenceAboveTheHitTakesNoHpAndHealsNothing(int index)
+        {
+            using (Play game = Play.Hero(index))
+            {
+                Monster rabbit = game.Location.Monster[0];
+                game.GetPlayer.MaxHp = 100;
+                game.GetPlayer.Hp = 100;
+                MeetTheRabbit(game);
+                // Uderz hits nine times in ten; a hit below the rabbit's defence takes nothing.
+                rabbit.obrona = 50;
+                for (int turns = 0; turns < 5; turns++) Choose(game, Key.E, Key.E);
+                Assert.Equal(7, rabbit.hp);
             }
         }
 
