@@ -51,8 +51,8 @@ namespace PierwszaGra
 
         /// <summary>
         /// Builds paths like ./levels/level002.png plus level002.txt (walls), level002D.txt
-        /// (doors), level002N.txt (NPCs) and level002M.txt (monsters); new readers replace the old
-        /// ones without closing them.
+        /// (doors), level002N.txt (NPCs) and level002M.txt (monsters). The old picture is released
+        /// here; LoadLevel closes the readers once it has read them.
         /// </summary>
         public void changeLocation(string level_number, Player gracz, Gameloop game)
         {
@@ -65,6 +65,7 @@ namespace PierwszaGra
             var test2 = path + level_number + "D" + path2;
             var test3 = path + level_number + "N" + path2;
             var test4 = path + level_number + "M" + path2;
+            this.Skin?.Dispose();
             this.Skin = new Texture(test);
             this.tlo.Texture = this.Skin;
 
@@ -200,6 +201,10 @@ namespace PierwszaGra
                     }
                 }
             }
+            this.level.Close();
+            this.levelD.Close();
+            this.levelN.Close();
+            this.levelM.Close();
             // The boss exists only on level "007", at 10,5; other levels clear it.
             if (heheszki == "007")
                 Boss = new Bigrabbit(10, 5);

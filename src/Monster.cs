@@ -24,10 +24,17 @@ namespace PierwszaGra
         }
 
         /// <summary>
-        /// Positions and sizes are cut to whole numbers when copied.
+        /// Positions and sizes are cut to whole numbers when copied; the stats are copied as they
+        /// are.
         /// </summary>
         public Monster(Monster copy) : base(copy.Name, (int)copy.position.X, (int)copy.position.Y, copy.skinTexture, copy.SkinPosition.X, copy.SkinPosition.Y, (int)copy.Size.X, (int)copy.Size.Y)
         {
+            sila = copy.sila;
+            maxhp = copy.maxhp;
+            hp = copy.hp;
+            exp_gained = copy.exp_gained;
+            obrona = copy.obrona;
+            damage = copy.damage;
         }
         /// <summary>
         /// The protected setter discards values; use the field.

@@ -52,8 +52,15 @@ namespace PierwszaGra
                 }
                 else
                 {
-                    // The last row takes whatever is left, however long it is.
+                    // The last row takes whatever is left, however long it is. When it is empty or
+                    // starts with a space, the previous row's word ended there: that row loses its
+                    // hyphen.
                     text[c] = tekst.Substring(c * (length/11));
+                    if (c > 0 && (text[c] == "" || text[c].StartsWith(" ")) && text[c - 1].Length > length / 11)
+                    {
+                        text[c - 1] = text[c - 1].Remove(length / 11);
+                        Description[c - 1].DisplayedString = text[c - 1];
+                    }
                     Description[c].DisplayedString = text[c];
                 }
             }

@@ -41,7 +41,10 @@ namespace SFML.Graphics
             if (CPointer == IntPtr.Zero) throw new IOException("Failed to load texture from file " + filename);
         }
 
+        public void Dispose() { sfTexture_destroy(CPointer); }
+
         [DllImport("csfml-graphics")] private static extern IntPtr sfTexture_createFromFile(string filename, IntPtr area);
+        [DllImport("csfml-graphics")] private static extern void sfTexture_destroy(IntPtr texture);
     }
 
     public class Font
