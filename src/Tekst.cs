@@ -42,8 +42,8 @@ namespace PierwszaGra
                     if (text[c].EndsWith(" ")) text[c] = text[c].Remove(length / 11 - 1);
                     else text[c] += "-";
                     // When a new row starts with a space, the word actually ended at the row
-                    // break. The previous row's hyphen is then removed.
-                    if (text[c].StartsWith(" ") && !text[c - 1].EndsWith(" "))
+                    // break. The previous row's hyphen, if it got one, is then removed.
+                    if (c > 0 && text[c].StartsWith(" ") && text[c - 1].Length > length / 11)
                     {
                         text[c - 1] = text[c - 1].Remove(length / 11);
                         Description[c - 1].DisplayedString = text[c - 1];

@@ -128,9 +128,10 @@ namespace PierwszaGra.Tests
         [Fact]
         public void ATalkCanGoBackEndWithoutAnswersAndMissATag()
         {
+            // #b's text starts with a space and takes two rows.
             System.IO.File.WriteAllText("./dialog/Rozmowa.txt", string.Join("\n",
                 "#a", "Pierwsza.", "3", "Dalej.", "#b", "Cisza.", "#c", "Koniec.", "Exit",
-                "#b", "Druga.", "1", "Wróć.", "#a",
+                "#b", " Druga, a po niej tak długa, że nie mieści się w jednym wierszu okna rozmowy.", "1", "Wróć.", "#a",
                 "#c", "Bez odpowiedzi.", "0", ""));
             using (Play game = Play.Hero(0))
             {
