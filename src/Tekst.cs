@@ -41,28 +41,21 @@ namespace PierwszaGra
                     // trailing hyphen.
                     if (text[c].EndsWith(" ")) text[c] = text[c].Remove(length / 11 - 1);
                     else text[c] += "-";
-                    // When a new row starts with a space, the word actually ended at the row
-                    // break. The previous row's hyphen, if it got one, is then removed.
-                    if (c > 0 && text[c].StartsWith(" ") && text[c - 1].Length > length / 11)
-                    {
-                        text[c - 1] = text[c - 1].Remove(length / 11);
-                        Description[c - 1].DisplayedString = text[c - 1];
-                    }
-                    Description[c].DisplayedString = text[c];
                 }
                 else
                 {
-                    // The last row takes whatever is left, however long it is. When it is empty or
-                    // starts with a space, the previous row's word ended there: that row loses its
-                    // hyphen.
+                    // The last row takes whatever is left, however long it is.
                     text[c] = tekst.Substring(c * (length/11));
-                    if (c > 0 && (text[c] == "" || text[c].StartsWith(" ")) && text[c - 1].Length > length / 11)
-                    {
-                        text[c - 1] = text[c - 1].Remove(length / 11);
-                        Description[c - 1].DisplayedString = text[c - 1];
-                    }
-                    Description[c].DisplayedString = text[c];
                 }
+                // When a row starts with a space, or the last row is empty, the word actually
+                // ended at the row break. The previous row's hyphen, if it got one, is then
+                // removed.
+                if (c > 0 && (text[c] == "" || text[c].StartsWith(" ")) && text[c - 1].Length > length / 11)
+                {
+                    text[c - 1] = text[c - 1].Remove(length / 11);
+                    Description[c - 1].DisplayedString = text[c - 1];
+                }
+                Description[c].DisplayedString = text[c];
             }
         }
         /// <summary>
