@@ -45,7 +45,7 @@ public class Fight
     private Animations Box = new Animations(528, 336, 230, 45, "infobox");
     public Tekst BoxTekst = new Tekst(537.6f,336);
     Sound music = new Sound(new SoundBuffer("./muzyka/walka.ogg"));
-    Sound music2 = new Sound(new SoundBuffer("./muzyka/world.ogg"));
+    Sound worldMusic = new Sound(new SoundBuffer("./muzyka/world.ogg"));
     private enum Base {Base, Fight, Wait, Potion, Run }
     private enum Attack {basic, first, second, third, None, wait}
     private Attack Skill = Attack.None;
@@ -61,7 +61,7 @@ public class Fight
     /// <summary>
     /// The turn count when the shield, Szał and the trap were cast, so each ends two turns later.
     /// </summary>
-    private int dtest, dtest2, dtest3;
+    private int ShieldTurn, AngerTurn, TrapTurn;
     public int TurnNr = 0;
     public Fight()
     {
@@ -168,15 +168,15 @@ public class Fight
             game.GetPlayer.Update(game);
             TurnNr = 0;
         }
-        game.ChangeMusic(music2);
+        game.ChangeMusic(worldMusic);
 
         // Buff flags still at 1 when the fight ends are set to end, and the switches at the end of
         // Update, which always runs after this, undo them, so the stat changes do not carry
         // outside the fight.
-        if(game.GetPlayer.x_woj1 == 1){game.GetPlayer.x_woj1 = 3;}
+        if(game.GetPlayer.ShieldState == 1){game.GetPlayer.ShieldState = 3;}
         
-        if(game.GetPlayer.x_woj2 == 1){game.GetPlayer.x_woj2 = 3;}
-        if(game.GetPlayer.x_hunter == 1) {game.GetPlayer.x_hunter = 3;}   
+        if(game.GetPlayer.AngerState == 1){game.GetPlayer.AngerState = 3;}
+        if(game.GetPlayer.TrapState == 1) {game.GetPlayer.TrapState = 3;}   
     }
     public void Update(Gameloop game)
     {
@@ -347,10 +347,10 @@ public class Fight
     silaatk = game.GetPlayer.Str/4;
     monstersila = game.Location.Monster[game.Location.ActiveColision].sila/2;
     //tarcza wojowniczki
-    switch (game.GetPlayer.x_woj1)
+    switch (game.GetPlayer.ShieldState)
     {
       case 0:
-        dtest=TurnNr;
+        ShieldTurn=TurnNr;
         break;
       case 1:
         //nie rob nic
@@ -358,20 +358,20 @@ public class Fight
       case 2:
         game.GetPlayer.Def+=siladef;
         ShieldDef+=siladef;
-        game.GetPlayer.x_woj1=1;
+        game.GetPlayer.ShieldState=1;
         break;
       case 3:
         game.GetPlayer.Def-=ShieldDef;
         ShieldDef=0;
-        dtest=TurnNr;
-        game.GetPlayer.x_woj1=0;
+        ShieldTurn=TurnNr;
+        game.GetPlayer.ShieldState=0;
         break;
     }
     //działo wojowniczki
-        switch (game.GetPlayer.x_woj2)
+        switch (game.GetPlayer.AngerState)
     {
       case 0:
-       dtest2=TurnNr;
+       AngerTurn=TurnNr;
         break;
       case 1:
         break;
@@ -379,20 +379,20 @@ public class Fight
         game.GetPlayer.Str+=silaatk;
         AngerStr+=silaatk;
        
-        game.GetPlayer.x_woj2=1;
+        game.GetPlayer.AngerState=1;
         break;
       case 3:
         game.GetPlayer.Str-=AngerStr;
         AngerStr=0;
-        dtest2=TurnNr;
-        game.GetPlayer.x_woj2=0;
+        AngerTurn=TurnNr;
+        game.GetPlayer.AngerState=0;
         break;
     }
     //action (monster)
-    switch (game.GetPlayer.x_hunter)
+    switch (game.GetPlayer.TrapState)
     {
       case 0:
-        dtest3=TurnNr;
+        TrapTurn=TurnNr;
       
         break;
       case 1:
@@ -401,28 +401,28 @@ public class Fight
       case 2:
         game.Location.Monster[game.Location.ActiveColision].sila-=monstersila;
         TrapSila+=monstersila;
-        game.GetPlayer.x_hunter=1;
+        game.GetPlayer.TrapState=1;
         
         break;
       case 3:
         game.Location.Monster[game.Location.ActiveColision].sila+=TrapSila;
         TrapSila=0;
-        dtest3=TurnNr;
-        game.GetPlayer.x_hunter=0;
+        TrapTurn=TurnNr;
+        game.GetPlayer.TrapState=0;
         
         break;
     }
-    if(TurnNr==dtest+2)
+    if(TurnNr==ShieldTurn+2)
     {
-        game.GetPlayer.x_woj1=3;
+        game.GetPlayer.ShieldState=3;
     } 
-    if(TurnNr==dtest2+2)
+    if(TurnNr==AngerTurn+2)
     {
-        game.GetPlayer.x_woj2=3;
+        game.GetPlayer.AngerState=3;
     } 
-     if(TurnNr==dtest3+2)
+     if(TurnNr==TrapTurn+2)
     {
-        game.GetPlayer.x_hunter=3;
+        game.GetPlayer.TrapState=3;
     } 
     }
     public void Show(Gameloop game)
@@ -583,7 +583,7 @@ public class Fight
                         // The literal "Nie nauczono!" marks a skill slot that is not learned.
                         if(game.GetPlayer.SecondSkillName != "Nie nauczono!" )
                         {
-                            SecodAttack(game);
+                            SecondAttack(game);
                         }
                         else
                         {
@@ -648,7 +648,7 @@ public class Fight
             TurnNr++;
         }
     }
-    private void SecodAttack(Gameloop game)
+    private void SecondAttack(Gameloop game)
     {
             game.GetPlayer.SecondSkill(game.Location.Monster[game.Location.ActiveColision], this);
         if(game.GetPlayer.if_animation)

@@ -55,11 +55,12 @@ namespace PierwszaGra
         #region staty
 
         /// <summary>
-        /// Combat modifiers. The warrior's shield and anger skills set x_woj1 and x_woj2 to 2.
+        /// Buff states that the fight reads: 0 none, 2 just cast, 1 in force, 3 ending. The
+        /// warrior's shield and anger skills set ShieldState and AngerState to 2.
         /// </summary>
-        public int x_woj1 = 0;
-        public int x_woj2 = 0;
-        public int x_hunter = 0;
+        public int ShieldState = 0;
+        public int AngerState = 0;
+        public int TrapState = 0;
         protected int maxhp;
         protected int hp;
         protected int exp;
@@ -1052,7 +1053,7 @@ namespace PierwszaGra
                     if_animation = true;
                     fight.BoxTekst.ChangeTekst("Obrona rośnie.", 250);
                     Shield.Play();
-                    x_woj1 = 2;
+                    ShieldState = 2;
                 }
                 else fight.BoxTekst.ChangeTekst("Za mało staminy!", 230);
             }
@@ -1070,7 +1071,7 @@ namespace PierwszaGra
                     if_animation = true;
                     fight.BoxTekst.ChangeTekst("Siła rośnie.", 250);
                     Anger.Play();
-                    x_woj2 = 2;
+                    AngerState = 2;
                 }
                 else fight.BoxTekst.ChangeTekst("Za mało staminy!", 230);
             }

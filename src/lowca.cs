@@ -182,7 +182,7 @@ namespace PierwszaGra
             }
         }
         /// <summary>
-        /// The trap costs nothing and never misses. It only sets x_hunter, which the base class
+        /// The trap costs nothing and never misses. It only sets TrapState, which the fight
         /// reads.
         /// </summary>
         public override void ThirdSkill(Monster enemy, Fight fight)
@@ -192,7 +192,7 @@ namespace PierwszaGra
                 this.if_animation = true;
                 fight.BoxTekst.ChangeTekst("It's a Trap", 250);
                 cage.Play();
-                x_hunter = 2;
+                TrapState = 2;
             }
             else
             { ThirdSkillName = "Nie nauczono!"; }
