@@ -11,8 +11,8 @@ namespace PierwszaGra
     public abstract class Character : Help
     {
         /// <summary>
-        /// The order matters: Update2 adds (int)Dir to the sheet row, so Down, Left, Right and Up
-        /// must stay in the sheet's row order.
+        /// The order matters: UpdateSprite adds (int)Dir to the sheet row, so Down, Left, Right and
+        /// Up must stay in the sheet's row order.
         /// </summary>
         protected enum Direction { Down, Left, Right, Up };
         public String Name;
@@ -50,7 +50,7 @@ namespace PierwszaGra
                 Object.Position = position;
             }
         }
-        public void Update2(Gameloop _game)
+        public void UpdateSprite(Gameloop _game)
         {
             if(Object != null){ 
                 // The row offset is multiplied by Size.X, not Size.Y, so this assumes square
@@ -64,7 +64,7 @@ namespace PierwszaGra
             if(!isNULL)game.Window.Draw(Object); else {}
         }
         /// <summary>
-        /// Destroy nulls Object. After that, Show, SetPosition and Update2 do nothing.
+        /// Destroy nulls Object. After that, Show, SetPosition and UpdateSprite do nothing.
         /// </summary>
         public bool isNULL { get { if (Object == null) return true; else return false; } protected set { } }
         public virtual void Destroy()

@@ -87,7 +87,7 @@ public class Fight
         Enemy = new FightEnemy(enemy);
         Enemy.SetPosition(14.5f,3);
         Enemy.UpdateScale(2);
-        Enemy.Update2(game);
+        Enemy.UpdateSprite(game);
         Skill = Attack.None;
         PlayerHp = new bars[100];
         MonsterHp = new bars[100];

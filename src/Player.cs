@@ -397,7 +397,7 @@ namespace PierwszaGra
         /// </summary>
         public void Update(Gameloop game)
         {            
-            Update2(game);
+            UpdateSprite(game);
             LevelUp();
         }
             
