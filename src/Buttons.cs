@@ -10,12 +10,12 @@ namespace PierwszaGra
     {
         private RectangleShape block;
         private Text Description;
-        private Font Arial;
+        private Font Almendra;
         public bool Active = false;
         public int DescriptionLength;
         private Texture blue;
         private Texture red;
-        private Wall Copy;
+        private Wall Icon;
         Vector2f Scale = new Vector2f((float)2/3, (float)2/3);
 
         public Buttons(float SizeX, float SizeY, float PositionX, float PositionY, string description, bool ShowImage = false, string texture = "")
@@ -35,28 +35,28 @@ namespace PierwszaGra
             position.Y = PositionY;
             block.Position = position;
             Box = block.GetGlobalBounds();
-            Arial = new Font("./font/Almendra.otf");
-            Description = new Text(description, Arial);
+            Almendra = new Font("./font/Almendra.otf");
+            Description = new Text(description, Almendra);
             Description.Scale = Scale;
             position.X += 32;
             // The label starts 32 px from the left and is placed near the vertical middle, after
             // being scaled to 2/3.
             position.Y += Box.Height/2 -12;
             Description.Position = position;
-            DescriptionLength = (int)Description.DisplayedString.Length;
+            DescriptionLength = Description.DisplayedString.Length;
             if(ShowImage)
             {
                 // The optional image is placed three quarters of the way across the button.
-                Copy = new Wall(PositionX+3*Size.X/4, PositionY+Size.Y/6,texture);
+                Icon = new Wall(PositionX+3*Size.X/4, PositionY+Size.Y/6,texture);
             }
         }
         public void Show(Gameloop game)
         {
             game.Window.Draw(block);
             game.Window.Draw(Description);
-            if(Copy != null)
+            if(Icon != null)
             {
-                Copy.Show(game);
+                Icon.Show(game);
             }
         }
         public void SetActive()

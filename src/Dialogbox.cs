@@ -91,8 +91,8 @@ public void ChangeDialog(string dialog, string Find)
         {
             // Each answer is placed below the main text and all the answers before it, at 17 px
             // per line.
-            if(i>0) rows += PlayerText[i-1].i;
-            PlayerText[i] = new Tekst(190, 340+CurrentText.i*17 + rows*17);
+            if(i>0) rows += PlayerText[i-1].RowCount;
+            PlayerText[i] = new Tekst(190, 340+CurrentText.RowCount*17 + rows*17);
             PlayerText[i].ChangeTekst("-> " + Dialog.ReadLine(), 730);
             Goto[i] = Dialog.ReadLine();
         }

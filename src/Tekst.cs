@@ -12,9 +12,9 @@ namespace PierwszaGra
     public class Tekst : Help
     {
         Text[] Description;
-        Font Arial = new Font("./font/Almendra.otf");
+        Font Almendra = new Font("./font/Almendra.otf");
         string[] text;
-        public int i;
+        public int RowCount;
         private float Scale = 0.7f;
         public Tekst(float positionX, float positionY)
         {
@@ -26,15 +26,15 @@ namespace PierwszaGra
         {
             // Row width is length/11 characters. For example, length 400 gives 36 characters per
             // row, so a 100-character string makes 100/36+1 = 3 rows.
-            i = tekst.Length / (length/11)+1;
-            Description = new Text[i];
-            text = new string[i];
+            RowCount = tekst.Length / (length/11)+1;
+            Description = new Text[RowCount];
+            text = new string[RowCount];
             // Text objects are created only after the array is sized, so this call also applies
             // the current Scale.
             Initialize();
-            for (int c = 0; c < i; c++)
+            for (int c = 0; c < RowCount; c++)
             {
-                if ( c < i-1)
+                if ( c < RowCount-1)
                 {
                     text[c] = tekst.Substring(c * (length/11), length/11);
                     // A row ending in a space loses that space. A row that splits a word gets a
@@ -59,19 +59,19 @@ namespace PierwszaGra
             }
         }
         /// <summary>
-        /// Does nothing until ChangeTekst has set i and allocated Description. In the constructor,
-        /// i is still 0.
+        /// Does nothing until ChangeTekst has set RowCount and allocated Description. In the
+        /// constructor, RowCount is still 0.
         /// </summary>
         public void Initialize()
         {
-            for (int c = 0; c < i; c++)
+            for (int c = 0; c < RowCount; c++)
             {
                 Description[c] = new Text();
                 // Scales SFML's default character size; for example, a scale of 0.65 shrinks it to
                 // 65 %.
                 Description[c].CharacterSize = (uint)(Description[c].CharacterSize*Scale);
                 Description[c].Position = new Vector2f(position.X, position.Y  + 17*c);
-                Description[c].Font = Arial;
+                Description[c].Font = Almendra;
             }
         }
         public void ChangeScale(float scale)
@@ -80,21 +80,21 @@ namespace PierwszaGra
         }
         public void Show(Gameloop game)
         {
-            for (int c = 0; c < i; c++)
+            for (int c = 0; c < RowCount; c++)
             {
                 game.Window.Draw(Description[c]);
             }
         }
         public void SetActive()
         {
-            for (int c = 0; c < i; c++)
+            for (int c = 0; c < RowCount; c++)
             {
                 Description[c].Color = Color.Yellow;
             }
         }
         public void SetUnActive()
         {
-            for (int c = 0; c < i; c++)
+            for (int c = 0; c < RowCount; c++)
             {
                 Description[c].Color = Color.White;
             }
