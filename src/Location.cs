@@ -57,22 +57,15 @@ namespace PierwszaGra
         public void changeLocation(string level_number, Player gracz, Gameloop game)
         {
            
-            string path = "./levels/level";
-            string path1 = ".png";
-            string path2 = ".txt";
-            var test = path + level_number + path1;
-            var test1 = path + level_number + path2;
-            var test2 = path + level_number + "D" + path2;
-            var test3 = path + level_number + "N" + path2;
-            var test4 = path + level_number + "M" + path2;
+            string path = "./levels/level" + level_number;
             this.Skin?.Dispose();
-            this.Skin = new Texture(test);
+            this.Skin = new Texture(path + ".png");
             this.tlo.Texture = this.Skin;
 
-            this.level = new StreamReader(test1);
-            this.levelD = new StreamReader(test2);
-            this.levelN = new StreamReader(test3);
-            this.levelM = new StreamReader(test4);
+            this.level = new StreamReader(path + ".txt");
+            this.levelD = new StreamReader(path + "D.txt");
+            this.levelN = new StreamReader(path + "N.txt");
+            this.levelM = new StreamReader(path + "M.txt");
         }
 
         /// <summary>
@@ -80,9 +73,9 @@ namespace PierwszaGra
         /// section only runs if the previous file yielded a count line, so a missing count skips
         /// every later section and leaves the old arrays in place.
         /// </summary>
-        public void LoadLevel(string heheszki, Player gracz, Gameloop game)
+        public void LoadLevel(string level_number, Player gracz, Gameloop game)
         {
-            this.changeLocation(heheszki, gracz, game);
+            this.changeLocation(level_number, gracz, game);
 
             npcNum = 0;
             WallNum = 0;
@@ -206,7 +199,7 @@ namespace PierwszaGra
             this.levelN.Close();
             this.levelM.Close();
             // The boss exists only on level "007", at 10,5; other levels clear it.
-            if (heheszki == "007")
+            if (level_number == "007")
                 Boss = new Bigrabbit(10, 5);
             else
                 Boss = null;
@@ -301,69 +294,67 @@ namespace PierwszaGra
         /// </summary>
         public bool Colision(Player player, SFML.Window.Keyboard.Key key, Gameloop game)
         {
-            // Not a copy: temp is the same player, so the box change is real until undone.
-            Player temp = player;
-            position = temp.GetObject.Position;
+            position = player.GetObject.Position;
 
             if (key == SFML.Window.Keyboard.Key.W)
             {
-                temp.Box.Top--;
+                player.Box.Top--;
                 position.Y--;
-                if (this.Colide(temp, game))
+                if (this.Colide(player, game))
                 {
-                    temp.Box.Top++;
+                    player.Box.Top++;
                     return true;
                 }
                 else
                 {
-                    temp.Box.Top++;
+                    player.Box.Top++;
                     return false;
                 }
             }
             if (key == SFML.Window.Keyboard.Key.S)
             {
-                temp.Box.Top++;
+                player.Box.Top++;
                 // Down and right test the far edge: the sprite is taken as 32 pixels wide, so 33
                 // is one past it.
                 position.Y += 33;
-                if (this.Colide(temp, game))
+                if (this.Colide(player, game))
                 {
-                    temp.Box.Top--;
+                    player.Box.Top--;
                     return true;
                 }
                 else
                 {
-                    temp.Box.Top--;
+                    player.Box.Top--;
                     return false;
                 }
             }
             if (key == SFML.Window.Keyboard.Key.A)
             {
-                temp.Box.Left--;
+                player.Box.Left--;
                 position.X--;
-                if (this.Colide(temp, game))
+                if (this.Colide(player, game))
                 {
-                    temp.Box.Left++;
+                    player.Box.Left++;
                     return true;
                 }
                 else
                 {
-                    temp.Box.Left++;
+                    player.Box.Left++;
                     return false;
                 }
             }
             if (key == SFML.Window.Keyboard.Key.D)
             {
-                temp.Box.Left++;
+                player.Box.Left++;
                 position.X += 33;
-                if (this.Colide(temp, game))
+                if (this.Colide(player, game))
                 {
-                    temp.Box.Left--;
+                    player.Box.Left--;
                     return true;
                 }
                 else
                 {
-                    temp.Box.Left--;
+                    player.Box.Left--;
                     return false;
                 }
             }
@@ -374,18 +365,18 @@ namespace PierwszaGra
         /// <summary>
         /// Reads the position field set by Colision, so it must only be called from there.
         /// </summary>
-        private bool Colide(Player test, Gameloop game)
+        private bool Colide(Player player, Gameloop game)
         {
             for (int i = this.GetNpcNumber-1; i >=0; i--)
             {
-                if (test.Box.Intersects(this.Npc[i].Box))
+                if (player.Box.Intersects(this.Npc[i].Box))
                 {
                     return true;
                 }
             }
             for (int i = this.GetWallNumber-1; i >= 0; i--)
             {
-                if (test.Box.Intersects(this.wall[i].Box))
+                if (player.Box.Intersects(this.wall[i].Box))
                 {
                     return true;
                 }
