@@ -10,9 +10,9 @@ namespace PierwszaGra
     public class DialogEvents
     {
         Gameloop game;
-        public DialogEvents(Gameloop copy)
+        public DialogEvents(Gameloop game)
         {
-            game = copy;
+            this.game = game;
         }
         public void DialogAction(string action, StreamReader file)
         {

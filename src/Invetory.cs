@@ -39,7 +39,7 @@ namespace PierwszaGra
 
         public Textbox Item_description { get; set; } = new Textbox();
 
-        private Tekst _kulke;
+        private Tekst _kukle;
 
         public List<Item> Inventory { get => _inventory; set => _inventory = value; }
         public int Capacity { get => _capacity; set => _capacity = value; }
@@ -49,11 +49,11 @@ namespace PierwszaGra
         /// </summary>
         public Predefined_Items Items { set { return; } get => _templates; }
 
-        public Invetory(string character_calss)
+        public Invetory(string character_class)
         {
             this._background = new Animations(_background_X, _background_Y, _background_width, _background_height, "UI/RedPocket");
 
-            this._kulke = new Tekst(_background_X + _background_width/2 + 100, _background_Y + 370 - 20);
+            this._kukle = new Tekst(_background_X + _background_width/2 + 100, _background_Y + 370 - 20);
 
             this._inventory_title = new Tekst(_background_X + _background_width / 2 - 80, _background_Y - 6);
             _inventory_title.ChangeScale(1.6f);
@@ -79,21 +79,21 @@ namespace PierwszaGra
 
             // Only the three class strings are matched. Any other value leaves the backpack empty,
             // and the Find below then returns null for slot 0.
-            if (character_calss == "Warrior")
+            if (character_class == "Warrior")
             {
                 foreach (Item item in this._templates._warrior_start)
                 {
                     this.AddItem(item);
                 }
             }
-            if (character_calss == "Mage")
+            if (character_class == "Mage")
             {
                 foreach (Item item in this._templates._mage_start)
                 {
                     this.AddItem(item);
                 }
             }
-            if (character_calss == "Rogue")
+            if (character_class == "Rogue")
             {
                 foreach (Item item in this._templates._rogue_start)
                 {
@@ -165,7 +165,7 @@ namespace PierwszaGra
         {
             _background.Show(game_loop);
             _inventory_title.Show(game_loop);
-            _kulke.Show(game_loop);
+            _kukle.Show(game_loop);
             Item_description.Show(game_loop);
 
             foreach (Buttons button in _menu)
@@ -198,7 +198,7 @@ namespace PierwszaGra
         public void Update(Gameloop game_loop)
         {
             Draw(game_loop);
-            _kulke.ChangeTekst("Kukle: " + game_loop.GetPlayer.Money, 200);
+            _kukle.ChangeTekst("Kukle: " + game_loop.GetPlayer.Money, 200);
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace PierwszaGra
         public bool GameStart;
         Sprite tlo;
         Texture Skin;
-        Animations Box, Box2;
+        Animations Box, AboutBox;
         Tekst[] Opis;
         /// <summary>
         /// Loaded once here and handed to Gameloop.ChangeMusic when a hero is picked, which builds
@@ -56,7 +56,7 @@ namespace PierwszaGra
             // come before its ChangeTekst call to take effect.
             Opis[2].ChangeScale(1.5f);
             Opis[2].ChangeTekst("Jestem                                                                                                            Łowcą!", 200);
-            Box2 = new Animations(160, 112, 352, 384, "About");
+            AboutBox = new Animations(160, 112, 352, 384, "About");
         }
         public void Update(Gameloop game)
         {
@@ -72,7 +72,7 @@ namespace PierwszaGra
                 // "O grze" shows the about box while it is highlighted, without needing a press.
                 if (ActiveMenu == 1)
                 {
-                    Box2.Show(game);
+                    AboutBox.Show(game);
                 }
             }
             if (CurrentMenu == 2)

@@ -25,7 +25,7 @@ namespace PierwszaGra
         protected SFML.Audio.Sound Dodge;
         protected SFML.Audio.Sound Winsound;
         protected SFML.Audio.Sound Walk;
-        protected SFML.Audio.Sound LevcelUp;
+        protected SFML.Audio.Sound LevelUpSound;
 
         public int MonsterKilled = 0;
         public int steps_all = 0;
@@ -99,7 +99,7 @@ namespace PierwszaGra
             Winsound = new SFML.Audio.Sound(new SFML.Audio.SoundBuffer("./muzyka/win.ogg"));
             Walk = new SFML.Audio.Sound(new SFML.Audio.SoundBuffer("./muzyka/walk.ogg"));
             Walk.Volume=50;
-            LevcelUp = new SFML.Audio.Sound(new SFML.Audio.SoundBuffer("./muzyka/powerup2.ogg"));
+            LevelUpSound = new SFML.Audio.Sound(new SFML.Audio.SoundBuffer("./muzyka/powerup2.ogg"));
         }
 
         public bool EQ_Head
@@ -618,16 +618,16 @@ namespace PierwszaGra
         /// </summary>
         public bool CritChance(int kryt)
         {
-            bool krytyk = false;
+            bool crit = false;
             // A new Random per call is seeded from the clock. Calls made in quick succession can
             // draw the same number.
             Random krit = new Random();
             int i = krit.Next(1, 101);
             if (!(i > kryt * 10))
             {
-                krytyk = true;
+                crit = true;
             }
-            return krytyk;
+            return crit;
         }
 
         /// <summary>
@@ -636,8 +636,8 @@ namespace PierwszaGra
         public bool DodgeChance(int szcz)
         {
             bool dodge = false;
-            Random szczescie = new Random();
-            int i = szczescie.Next(1, 101);
+            Random rand = new Random();
+            int i = rand.Next(1, 101);
             if (!(i > this.szczescie * 10))
             {
                 dodge = true;
@@ -1088,7 +1088,7 @@ namespace PierwszaGra
             if (exp >= exp_needed)
             {
                 lvl +=1;
-                LevcelUp.Play();
+                LevelUpSound.Play();
                 exp -= exp_needed;
                 exp_needed =(int)( 4 * (Math.Pow((lvl + 2),3) / 5));
                 maxhp = maxhp + 11;
