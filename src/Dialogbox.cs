@@ -54,8 +54,7 @@ public void ChangeDialog(string dialog, string Find)
     if(Find != "Exit")
     {
         Events.DialogAction(Find, Dialog);
-        string a = "./dialog/", b = ".txt";
-        string PathName = a+dialog+b, tag = "";
+        string PathName = "./dialog/"+dialog+".txt", tag = "";
         // The same file is reopened only when it differs or was closed. Otherwise reading goes on
         // from the current position; a tag not found further on is looked for once more from the
         // top of the file, and a tag missing from the file closes the box.

@@ -234,9 +234,7 @@ namespace PierwszaGra
             // close together do not share a time-based seed. As with Random.Next, High is
             // exclusive.
             Random rand = new Random(int.Parse(Guid.NewGuid().ToString().Substring(0, 8), NumberStyles.HexNumber));
-            int temp = rand.Next(Low,High);
-
-            return temp;
+            return rand.Next(Low,High);
         }
         public override void WindowClosed(object sender, EventArgs e)
         {

@@ -951,9 +951,7 @@ namespace PierwszaGra
                 int uderzenie = enemy.sila - obrona;
                 if (uderzenie < 0) uderzenie = 0;
                 hp = hp - uderzenie;
-                string atak = uderzenie.ToString();
-                string log = "Otrzymałeś " + atak + " obrażeń.";
-                fight.BoxTekst.ChangeTekst(log, 250);
+                fight.BoxTekst.ChangeTekst("Otrzymałeś " + uderzenie + " obrażeń.", 250);
                 MonsterAtack.Play();
 
             }
@@ -981,9 +979,7 @@ namespace PierwszaGra
                 obrażenia = obrażenia - enemy.obrona;
                 if (obrażenia < 0) obrażenia = 0;
                 enemy.hp = enemy.hp - obrażenia;
-                string atak = obrażenia.ToString();
-                string log = "Zadałeś " + atak + " obrażeń.";
-                fight.BoxTekst.ChangeTekst(log, 250);
+                fight.BoxTekst.ChangeTekst("Zadałeś " + obrażenia + " obrażeń.", 250);
                 hit.Play();
                 damage_all += obrażenia;
 
@@ -1019,9 +1015,7 @@ namespace PierwszaGra
                         if (obrażenia < 0) obrażenia = 0;
                         stamina -=a;
                         enemy.hp = enemy.hp - obrażenia;
-                        string atak = obrażenia.ToString();
-                        string log = "Zadałeś " + atak + " obrażeń.";
-                        fight.BoxTekst.ChangeTekst(log, 250);
+                        fight.BoxTekst.ChangeTekst("Zadałeś " + obrażenia + " obrażeń.", 250);
                             if_animation = true;
                             hit.Play();
                         damage_all += obrażenia;

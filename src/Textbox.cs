@@ -60,8 +60,7 @@ namespace PierwszaGra
             Action[1].ChangeTekst("Wywal", 100);
             ActiveAction = 0;
             item = Item;
-            int s = Item.Number_of_stats;
-            ItemStats = new Tekst[s];
+            ItemStats = new Tekst[Item.Number_of_stats];
             for(int i = 0; i< Item.Number_of_stats; i++)
             {
                 ItemStats[i] = new Tekst(798f, 166+i*20);

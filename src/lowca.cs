@@ -57,9 +57,7 @@ namespace PierwszaGra
                 if (strata_hp < 0) strata_hp = 0;
                 hp -= strata_hp;
                 this.if_animation = false;
-                string mes_strata_hp = strata_hp.ToString();
-                string mes_hp = "Otrzymałeś " + mes_strata_hp + " obrażeń.";
-                fight.BoxTekst.ChangeTekst(mes_hp, 250);
+                fight.BoxTekst.ChangeTekst("Otrzymałeś " + strata_hp + " obrażeń.", 250);
                 this.MonsterAtack.Play();
             }
             else
@@ -85,9 +83,7 @@ namespace PierwszaGra
                 if (obrażenia < 0) obrażenia = 0;
                 enemy.hp -= obrażenia;
                 this.if_animation = true;
-                string mesattack = obrażenia.ToString();
-                string mes = "Zadałeś " + mesattack + " obrażeń.";
-                fight.BoxTekst.ChangeTekst(mes, 250);
+                fight.BoxTekst.ChangeTekst("Zadałeś " + obrażenia + " obrażeń.", 250);
                 hit.Play();
                 this.damage_all += obrażenia;
             }
@@ -110,7 +106,7 @@ namespace PierwszaGra
                     {
                         // At level 3 with zrecznosc 13: 3 * 7 / 99 * 100 ≈ 21.2, plus 13/2 = 6,
                         // which truncates to 27. The crit chance gets +1.
-                        int obrażenia = (int)(((float)lvl) * 7f / 99f * 100 + zrecznosc / 2);
+                        int obrażenia = (int)(lvl * 7f / 99f * 100 + zrecznosc / 2);
                         if (CritChance(krytyk+1))
                         {
                             obrażenia *= 2;
@@ -119,9 +115,7 @@ namespace PierwszaGra
                         if (obrażenia < 0) obrażenia = 0;
                         enemy.hp -= obrażenia;
                         this.if_animation = true;
-                        string mesattack = obrażenia.ToString();
-                        string mes = "Zadałeś " + mesattack + " obrażeń.";
-                        fight.BoxTekst.ChangeTekst(mes, 250);
+                        fight.BoxTekst.ChangeTekst("Zadałeś " + obrażenia + " obrażeń.", 250);
                         hit.Play();
                         this.damage_all += obrażenia;
                     }
@@ -150,7 +144,7 @@ namespace PierwszaGra
                 {
                     if (AttackChance())
                     {
-                        int obrażenia = (int)(((float)lvl) * 3f / 99f * 100 + zrecznosc / 4);
+                        int obrażenia = (int)(lvl * 3f / 99f * 100 + zrecznosc / 4);
                         if (CritChance(krytyk))
                         {
                             obrażenia *= 2;
@@ -159,9 +153,7 @@ namespace PierwszaGra
                         if (obrażenia < 0) obrażenia = 0;
                         enemy.hp -= obrażenia;
                         this.if_animation = true;
-                        string mesattack = obrażenia.ToString();
-                        string mes = "Zadałeś " + mesattack + " obrażeń.";
-                        fight.BoxTekst.ChangeTekst(mes, 250);
+                        fight.BoxTekst.ChangeTekst("Zadałeś " + obrażenia + " obrażeń.", 250);
                         Flame.Play();
                         this.damage_all += obrażenia;
                     }
@@ -207,7 +199,7 @@ namespace PierwszaGra
         {
             if (exp >= exp_needed)
             {
-                exp_needed = (int)(4.0f * (Math.Pow((double)(lvl + 2), 3)) / 5);
+                exp_needed = (int)(4.0f * (Math.Pow(lvl + 2, 3)) / 5);
                 exp = 0;
                 maxhp += 8;
                 hp = maxhp;

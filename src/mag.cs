@@ -50,9 +50,7 @@ namespace PierwszaGra
                 if (strata_hp < 0) strata_hp = 0;
                 this.hp -= strata_hp;
                 this.if_animation = false;
-                string mes_strata_hp = strata_hp.ToString();
-                string mes_hp = "Otrzymałeś " + mes_strata_hp + " obrażeń.";
-                fight.BoxTekst.ChangeTekst(mes_hp, 250);
+                fight.BoxTekst.ChangeTekst("Otrzymałeś " + strata_hp + " obrażeń.", 250);
                 MonsterAtack.Play();
             }
             else
@@ -77,9 +75,7 @@ namespace PierwszaGra
                 if (obrażenia < 0) obrażenia = 0;
                 enemy.hp -= obrażenia;
                 this.if_animation = true;
-                string mesattack = obrażenia.ToString();
-                string mes = "Zadałeś " + mesattack + " obrażeń.";
-                fight.BoxTekst.ChangeTekst(mes, 250);
+                fight.BoxTekst.ChangeTekst("Zadałeś " + obrażenia + " obrażeń.", 250);
                 hit.Play();
                 this.damage_all += obrażenia;
             }
@@ -102,7 +98,7 @@ namespace PierwszaGra
                     {
                         // Level 2: 2 * 3 / 99 * 100 ≈ 6.06, plus 1, which truncates to 7. This
                         // matches the second skill except for the crit bonus.
-                        int obrażenia = (int)(((float)lvl) * 3f / 99f * 100 + 1);
+                        int obrażenia = (int)(lvl * 3f / 99f * 100 + 1);
                         if (CritChance(krytyk))
                         {
                             obrażenia *= 2;
@@ -113,9 +109,7 @@ namespace PierwszaGra
                         // Mana is taken only on a hit, so a miss costs nothing.
                         mana -= skillCost;
                         this.if_animation = true;
-                        string mesattack = obrażenia.ToString();
-                        string mes = "Zadałeś " + mesattack + " obrażeń.";
-                        fight.BoxTekst.ChangeTekst(mes, 250);
+                        fight.BoxTekst.ChangeTekst("Zadałeś " + obrażenia + " obrażeń.", 250);
                         damage_all += obrażenia;
                     }
                     else
@@ -145,7 +139,7 @@ namespace PierwszaGra
                     {
                         // Same damage and cost as the first skill, but with crit chance raised by
                         // 2.
-                        int obrażenia = (int)(((float)lvl) * 3f / 99f * 100 + 1);
+                        int obrażenia = (int)(lvl * 3f / 99f * 100 + 1);
                         if (CritChance(krytyk + 2))
                         {
                             obrażenia *= 2;
@@ -155,9 +149,7 @@ namespace PierwszaGra
                         enemy.hp -= obrażenia;
                         mana -= skillCost;
                         this.if_animation = true;
-                        string mesattack = obrażenia.ToString();
-                        string mes = "Zadałeś " + mesattack + " obrażeń.";
-                        fight.BoxTekst.ChangeTekst(mes, 250);
+                        fight.BoxTekst.ChangeTekst("Zadałeś " + obrażenia + " obrażeń.", 250);
                         damage_all += obrażenia;
                     }
                     else
@@ -187,7 +179,7 @@ namespace PierwszaGra
                     if (AttackChance())
                     {
                         // Level 3: 3 * 7 / 99 * 100 ≈ 21.2, plus 2, which truncates to 23.
-                        int obrażenia = (int)(((float)lvl) * 7f / 99f * 100 + 2);
+                        int obrażenia = (int)(lvl * 7f / 99f * 100 + 2);
                         if (CritChance(krytyk))
                         {
                             obrażenia *= 2;
@@ -197,9 +189,7 @@ namespace PierwszaGra
                         enemy.hp -= obrażenia;
                         mana -= skillCost;
                         this.if_animation = true;
-                        string mesattack = obrażenia.ToString();
-                        string mes = "Zadałeś " + mesattack + " obrażeń.";
-                        fight.BoxTekst.ChangeTekst(mes, 250);
+                        fight.BoxTekst.ChangeTekst("Zadałeś " + obrażenia + " obrażeń.", 250);
                         damage_all += obrażenia;
                     }
                     else
@@ -226,7 +216,7 @@ namespace PierwszaGra
         {
             if (exp >= exp_needed)
             {
-                exp_needed = (int)(4.0f * (Math.Pow((double)(lvl + 2), 3)) / 5);
+                exp_needed = (int)(4.0f * (Math.Pow(lvl + 2, 3)) / 5);
                 exp = 0;
                 maxhp += 9;
                 hp = maxhp;
