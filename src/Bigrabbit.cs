@@ -8,13 +8,13 @@ namespace PierwszaGra
     /// </summary>
     public class Bigrabbit
     {
-        public BigrabbitParts[] Bigrabbits;
+        public BigrabbitParts[] Parts;
         public Bigrabbit(float _positionX, float _positionY)
         {
-            Bigrabbits = new BigrabbitParts[4];
+            Parts = new BigrabbitParts[4];
             for (int i = 0; i < 4; i++)
             {
-                Bigrabbits[i] = new BigrabbitParts(i, _positionX + i % 2, _positionY + i / 2);
+                Parts[i] = new BigrabbitParts(i, _positionX + i % 2, _positionY + i / 2);
             }
         }
 
@@ -22,7 +22,7 @@ namespace PierwszaGra
         {
             for (int i = 0; i < 4; i++)
             {
-                Bigrabbits[i].Show(game);
+                Parts[i].Show(game);
             }
         }
         public class BigrabbitParts : Monster

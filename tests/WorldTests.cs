@@ -65,7 +65,7 @@ namespace PierwszaGra.Tests
                 for (int i = 0; i < 23; i++) game.Tap(Key.D);
                 game.Frames(8);
                 Assert.NotNull(game.Location.Boss);
-                Assert.Equal(new FloatRect(320, 160, 32, 32), game.Location.Boss.Bigrabbits[0].Box);
+                Assert.Equal(new FloatRect(320, 160, 32, 32), game.Location.Boss.Parts[0].Box);
                 Assert.Equal(new Vector2f(1, 8), game.Tile());
 
                 game.Tap(Key.S, Key.S, Key.A);
