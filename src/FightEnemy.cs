@@ -13,14 +13,9 @@ namespace PierwszaGra
 
         public FightEnemy(Monster copy) : base(copy)
         {
-            sila = copy.sila;
-            maxhp = copy.maxhp;
-            // maxhp is set to the current hp, so a wounded monster fights with its remaining hp as
-            // the maximum.
+            // The base copy takes the stats; maxhp is then set to the current hp, so a wounded
+            // monster fights with its remaining hp as the maximum.
             hp =  maxhp = copy.hp;
-            exp_gained = copy.exp_gained;
-            obrona = copy.obrona;
-            damage = copy.damage;
            
         }
 
